@@ -6,7 +6,8 @@ using Xunit;
 
 public class GaugeTests
 {
-    // Draws the control as it shows itself and returns the bitmap.
+    // Draws the control as it shows itself and returns the bitmap. Under Mono this leaves out its children
+    // and clips to its Bounds, so an inner bar is drawn on its own and read below its top 5 rows.
     static Bitmap Draw(Control control)
     {
         var bitmap = new Bitmap(control.Width, control.Height);
