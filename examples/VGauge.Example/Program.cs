@@ -6,6 +6,7 @@ using VGauge;
 static class Program
 {
     // Shows a VNBar and a Bar side by side; arguments: VALUE MIN MAX.
+    [System.STAThread]
     static void Main(string[] args)
     {
         var vnBar = new VNBar { Location = new Point(10, 10) };
