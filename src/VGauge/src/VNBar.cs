@@ -104,7 +104,7 @@ namespace VGauge
         {
             double [] val = new double[3];
             string toPrint;
-            int needle = Width - rightBorder;
+            int labelX = Width - rightBorder;
             
             recalcPos();
             
@@ -114,13 +114,13 @@ namespace VGauge
             val[2] = (bar1.Max + bar1.Min) / 2;
 
             toPrint = val[0].ToString("0");
-            e.Graphics.DrawString(toPrint, this.Font, Brushes.Black, needle, 0);
+            e.Graphics.DrawString(toPrint, this.Font, Brushes.Black, labelX, 0);
 
             toPrint = val[1].ToString("0");
-            e.Graphics.DrawString(toPrint, this.Font, Brushes.Black, needle, Height - 20);
+            e.Graphics.DrawString(toPrint, this.Font, Brushes.Black, labelX, Height - 20);
 
             toPrint = val[2].ToString("0");
-            e.Graphics.DrawString(toPrint, this.Font, Brushes.Black, needle, Height / 2);
+            e.Graphics.DrawString(toPrint, this.Font, Brushes.Black, labelX, Height / 2);
 
             base.OnPaint(e);
         }
